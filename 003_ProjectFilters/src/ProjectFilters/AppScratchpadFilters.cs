@@ -267,7 +267,7 @@ namespace ProjectFilters
 
             for (int i = 1; i <= rows; i++)
             {
-                switchColor = !switchColor;
+                switchColor = (i % 2 == 1);
                 for (int j = 1; j <= columns; j++)
                 {
                     if (switchColor == true)
@@ -487,8 +487,8 @@ namespace ProjectFilters
                         if (channelsTakenTogetherOrSeparately == true) //taken together
                         {
                             if ((scan0[0] < blueRange.Min || scan0[0] > blueRange.Max) // blue
-                                && (scan0[1] < greenRange.Min || scan0[1] > greenRange.Max) //green
-                                && (scan0[2] < redRange.Min || scan0[2] > redRange.Max)) //red
+                                || (scan0[1] < greenRange.Min || scan0[1] > greenRange.Max) //green
+                                || (scan0[2] < redRange.Min || scan0[2] > redRange.Max)) //red
                             {
                                 scan0[0] = (byte)fillColor.B;
                                 scan0[1] = (byte)fillColor.G;
@@ -829,7 +829,7 @@ namespace ProjectFilters
                     {
                         scan0[1] = 0;
                     }
-                    else if (filter == AppFilterDefinitions.SET_CHANNEL_VALUE_WITH_SPECIFIED_ENUM_VALUE.BLUE25)
+                    else if (filter == AppFilterDefinitions.SET_CHANNEL_VALUE_WITH_SPECIFIED_ENUM_VALUE.GREEN25)
                     {
                         scan0[1] = 25;
                     }
@@ -1042,7 +1042,7 @@ namespace ProjectFilters
             {
                 for (int j = 0; j < bmpData.Width; j++)
                 {
-                    if (filter == AppFilterDefinitions.SWITCH_CHANNEL_WITH_SPECIFIED_CHANNEL.GREEN_WITH_RED)
+                    if (filter == AppFilterDefinitions.SWITCH_CHANNEL_WITH_SPECIFIED_CHANNEL.GREEN_WITH_RED || filter == AppFilterDefinitions.SWITCH_CHANNEL_WITH_SPECIFIED_CHANNEL.RED_WITH_GREEN)
                     {
                         byte toSwitch = scan0[1];
                         scan0[1] = scan0[2];
@@ -1600,10 +1600,10 @@ namespace ProjectFilters
                 {
                     if (newPresence[j, i] == 0)
                     {
-                        scan00[0] = 255;
-                        scan00[1] = 255;
-                        scan00[2] = 255;
-                        scan00[3] = 255;
+                        scan00[0] = newcolor.B;
+                        scan00[1] = newcolor.G;
+                        scan00[2] = newcolor.R;
+                        scan00[3] = newcolor.A;
                     }
 
                     scan00 += pixelSize2;
