@@ -136,8 +136,8 @@ namespace LakeEffect
 				{
 					if (AppPrimaryDefs.APPLICATION_NAME.Equals("Lake Effect"))
 					{
-						imagePreview.Width = 200;
-						imagePreview.Height = 153;
+						newControl.Width = 200;
+						newControl.Height = 153;
 					}
 					else
 					{
