@@ -11,15 +11,10 @@ namespace AppObjectsAndFunctions
         }
 
         /// <summary>
-        /// Gives the control the pixel width and height of the picture it shows. Ctrl+Enter passes
-        /// the window's selection, which is null when nothing is selected: then nothing changes.
+        /// Gives the control the pixel width and height of the picture it shows.
         /// </summary>
         public void SetUcDraggableToImageWidthAndHeight(ucDraggableForApps uc)
         {
-            if (uc == null)
-            {
-                return;
-            }
             System.Drawing.Size size = new AppBitmapOperations().GetSizeOfBitmapInsideUcDraggable(uc);
             uc.Width = size.Width;
             uc.Height = size.Height;
