@@ -6,7 +6,9 @@
  *
  * The class holds no field of a WPF type, so tests can load it where WPF does not run.
  *
- * Rulers: each pixel stands for the canvas coordinate offset + its position. A coordinate that is
+ * Rulers: both start at the window's corner, while the board starts behind the other ruler, so
+ * each pixel stands for the canvas coordinate offset + its position - the other ruler's thickness
+ * (the X ruler's height, the Y ruler's width; the two are equal). A coordinate that is
  * a multiple of 100 gets a long tick across the whole ruler and its number just after the tick; a
  * multiple of 10 gets a short tick of SMALL_TICK_LENGTH pixels at the ruler's far edge (the bottom
  * of the X ruler, the right of the Y ruler). The X ruler writes the number to the right of the
@@ -38,7 +40,7 @@ namespace AppObjectsAndFunctions
 
         /// <summary>
         /// The ruler along the top: width by height pixels, pixel x standing for canvas coordinate
-        /// offset + x.
+        /// offset + x - height.
         /// </summary>
         public Bitmap BuildMeasurementBitmapForX(int width, int height, int offset)
         {
@@ -50,7 +52,7 @@ namespace AppObjectsAndFunctions
                 graphics.Clear(RULER_BACKGROUND);
                 for (int x = 0; x < width; x++)
                 {
-                    int coordinate = offset + x;
+                    int coordinate = offset + x - height;
                     if (coordinate % LONG_TICK_STEP == 0)
                     {
                         graphics.FillRectangle(brush, x, 0, 1, height);
@@ -67,7 +69,7 @@ namespace AppObjectsAndFunctions
 
         /// <summary>
         /// The ruler along the left: width by height pixels, pixel y standing for canvas coordinate
-        /// offset + y.
+        /// offset + y - width.
         /// </summary>
         public Bitmap BuildMeasurementBitmapForY(int width, int height, int offset)
         {
@@ -79,7 +81,7 @@ namespace AppObjectsAndFunctions
                 graphics.Clear(RULER_BACKGROUND);
                 for (int y = 0; y < height; y++)
                 {
-                    int coordinate = offset + y;
+                    int coordinate = offset + y - width;
                     if (coordinate % LONG_TICK_STEP == 0)
                     {
                         graphics.FillRectangle(brush, 0, y, width, 1);

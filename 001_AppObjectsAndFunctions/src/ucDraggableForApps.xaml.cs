@@ -39,7 +39,7 @@ namespace AppObjectsAndFunctions
         /// <summary>
         /// Limits while the application is not registered.
         /// </summary>
-        private const double UNREGISTERED_MAXIMUM_SIZE = 200;
+        internal const double UNREGISTERED_MAXIMUM_SIZE = 200;
         private const double UNREGISTERED_MAXIMUM_ANGLE = 45;
         /// <summary>
         /// Smallest width and height a Ctrl+drag leaves.
@@ -143,13 +143,14 @@ namespace AppObjectsAndFunctions
         #region Mouse
 
         /// <summary>
-        /// Double-click duplicates. A single click selects, then Left or Right Shift turns the
-        /// picture, and otherwise a drag starts (a resize when either Ctrl key is down).
+        /// Double-click duplicates, unless a Shift key is down. A click selects, then Left or Right
+        /// Shift turns the picture (whatever the click count, so quick clicks keep turning), and
+        /// otherwise a drag starts (a resize when either Ctrl key is down).
         /// </summary>
         private void UcDraggable_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             e.Handled = true;
-            if (e.ClickCount == 2)
+            if (e.ClickCount == 2 && !Keyboard.IsKeyDown(Key.LeftShift) && !Keyboard.IsKeyDown(Key.RightShift))
             {
                 if (canBeDuplicatedWhenDoubleClicked)
                 {
@@ -278,7 +279,7 @@ namespace AppObjectsAndFunctions
         /// <summary>
         /// The test the main window uses: unregistered when either licence value is empty.
         /// </summary>
-        private static bool IsUnregistered()
+        internal static bool IsUnregistered()
         {
             return AppPrimaryCurrentContext.GetInstance().PrimaryA.Equals(String.Empty) || AppCurrentContext.GetInstance().ActiveLicenseKey.Equals(String.Empty);
         }
