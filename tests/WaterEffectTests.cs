@@ -71,6 +71,15 @@ public class WaterEffectTests
         }
         Assert.False(RowsEqual(frames[0], frames[12], H + 1, 2 * H + 1));
         Assert.False(RowsEqual(frames[0], frames[6], H + 1, 2 * H + 1));
+        // With a wavelength of 4 rows, no damping and amplitude 200 / 40 = 5, the first frame
+        // shifts reflection rows 0 .. 7 sideways by 5 sin(2 pi r / 4); red tells the column taken.
+        Bitmap rippled = AppWaterEffectFrames.MakeImageArray(picture, false, 0, 0, 4, 0, 8, 200)[0];
+        int[] shifts = new int[8];
+        for (int r = 0; r < 8; r++)
+        {
+            shifts[r] = (rippled.GetPixel(8, H + r).R - 10) / 14 - 8;
+        }
+        Assert.Equal(new[] { 0, 5, 0, -5, 0, 5, 0, -5 }, shifts);
     }
 
     [Theory]
@@ -114,18 +123,6 @@ public class WaterEffectTests
             {
                 Assert.Equal(Color.White.ToArgb(), Pixel(frame, x, H));
             }
-        }
-    }
-
-    [Fact]
-    public void WaveSizeZeroGivesTheSameStillReflectionInEveryFrame()
-    {
-        Bitmap[] frames = AppWaterEffectFrames.MakeImageArray(MakePicture(), true, 2, 0, 5, 0, 10, 0);
-
-        Assert.Equal(10, frames.Length);
-        foreach (Bitmap frame in frames)
-        {
-            Assert.True(RowsEqual(frames[0], frame, 0, 2 * H + 1));
         }
     }
 

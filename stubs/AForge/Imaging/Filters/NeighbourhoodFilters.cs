@@ -118,15 +118,16 @@ namespace AForge.Imaging.Filters
         }
     }//end public class AdaptiveSmoothing
 
-    // within a brushSize x brushSize square, the most frequent intensity wins: the pixel takes the
-    // average colour of the neighbours of that intensity
+    // within brushSize / 2 pixels of the pixel each way, the most frequent intensity wins: the pixel
+    // takes the average colour of the neighbours of that intensity; a brush size below 3 counts as 3
+    // and one above 21 as 21
     public class OilPainting : FilterBase
     {
         private int brushSize;
 
         public OilPainting(int brushSize)
         {
-            this.brushSize = brushSize;
+            this.brushSize = Math.Max(3, Math.Min(21, brushSize));
         }
 
         internal override PixelBuffer Process(PixelBuffer source)
