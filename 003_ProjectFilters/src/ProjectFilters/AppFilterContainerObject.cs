@@ -1,7 +1,8 @@
 /*
  * The parameter bag that FilterImage takes for filters with settings: untyped slots that the
  * caller fills and FilterImage casts back (numbers, colours, flags, a geometry). Each starts null.
- * Colour filtering reads eleven of them, so there are eleven.
+ * Colour filtering reads up to fifteen of them (the last four, a flag for each channel, only in its
+ * separate-channel mode), so there are fifteen.
  */
 using System;
 
@@ -20,6 +21,10 @@ namespace ProjectFilters
         private Object property9;
         private Object property10;
         private Object property11;
+        private Object property12;
+        private Object property13;
+        private Object property14;
+        private Object property15;
 
         public Object Property1
         {
@@ -75,6 +80,26 @@ namespace ProjectFilters
         {
             get { return property11; }
             set { property11 = value; }
+        }
+        public Object Property12
+        {
+            get { return property12; }
+            set { property12 = value; }
+        }
+        public Object Property13
+        {
+            get { return property13; }
+            set { property13 = value; }
+        }
+        public Object Property14
+        {
+            get { return property14; }
+            set { property14 = value; }
+        }
+        public Object Property15
+        {
+            get { return property15; }
+            set { property15 = value; }
         }
     }//end public class AppFilterContainerObject
 }

@@ -1077,6 +1077,10 @@ namespace ProjectFilters
             {
                 for (int i = 0; i <= 360; i++)
                 {
+                    if (bitmapNew != bitmap)
+                    {
+                        bitmapNew.Dispose();
+                    }
                     bitmapNew = new Bitmap(bitmap.Width, bitmap.Height);
                     using (var bitmapGraphics = System.Drawing.Graphics.FromImage(bitmapNew))
                     {
@@ -2102,6 +2106,7 @@ namespace ProjectFilters
             graph.CompositingMode = CompositingMode.SourceOver; // sets mode for source over destination image
             smallBmp.MakeTransparent();
             graph.DrawImage(smallBmp, new System.Drawing.Point(0, 0));
+            graph.Dispose();
             return largeBmp;
         }
 
@@ -2277,6 +2282,7 @@ namespace ProjectFilters
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     Bitmap bmp1 = (Bitmap)bmp.Clone();
+                    bmp.Dispose();
                     bmp = ConvertBitmapFromXBPPToYBPP(bmp1, PixelFormat.Format32bppArgb);
                     bmp1.Dispose();
                     bmpToReturn = this.CallSepiaFilter(bmp);
@@ -2602,7 +2608,7 @@ namespace ProjectFilters
                         cb = (double)container.Property3;
                     }
 
-                    int[,] kernel = { { -2, -1, 0 }, { -1, 1, 1 }, { 0, 1, 2 } };
+                    int[,] kernel = { { -1, -1, -1 }, { -1, 8, -1 }, { -1, -1, -1 } };
 
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallConvolutionFilter(bmp, cr, cg, cb, kernel);
@@ -2703,6 +2709,14 @@ namespace ProjectFilters
 
                         fillOutsideInside = (bool)container.Property10;
                         channelsTakenTogetherOrSeparately = (bool)container.Property11;
+
+                        if (channelsTakenTogetherOrSeparately == false)
+                        {
+                            whenSeparatelyProcessRed = (bool)container.Property12;
+                            whenSeparatelyProcessGreen = (bool)container.Property13;
+                            whenSeparatelyProcessBlue = (bool)container.Property14;
+                            whenSeparatelyProcessAlpha = (bool)container.Property15;
+                        }
                     }
 
                     bmpToReturn = this.CallColorFiltering(bmp, redRange, greenRange, blueRange, alphaRange, fillColor, fillOutsideInside, channelsTakenTogetherOrSeparately,
@@ -3004,9 +3018,10 @@ namespace ProjectFilters
                 else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.TEXTURE))
                 {
 
-                    Bitmap texture = new Bitmap("C:\\Users\\SampleUser\\Desktop\\Pixabay\\rainTexture.png");
+                    Bitmap texture = new Bitmap(typeof(AppScratchpadFilters), "rainTexture.png");
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.DrawImageOnAnotherImage(bmp, texture);
+                    texture.Dispose();
                     Bitmap bmp2 = new Bitmap(bmpToReturn);
                     bmp.Dispose();
                     bmpToReturn.Dispose();
@@ -3015,7 +3030,7 @@ namespace ProjectFilters
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                imgToReturn = this.GetBitmapImageFromBitmap(bmpToReturn);
+                imgToReturn = this.GetBitmapImageFromBitmap(bmpToReturn ?? bmp);
 
                 try
                 {
