@@ -1184,21 +1184,22 @@ namespace LakeEffect
         }
 
         /// <summary>
-        /// Handles a control reporting its own deletion. It collects every draggable image on the
-        /// searched canvas whose third stored value equals the deleted one's identifier and removes
-        /// them together; identifiers compare as text, so controls made with an empty identifier
-        /// all match each other.
+        /// Handles a control reporting its own deletion. It detaches the deleted control and
+        /// collects every draggable image on the board whose third stored value equals the deleted
+        /// one's identifier, removing them together; identifiers compare as text, and an empty
+        /// identifier, which the starter pictures, the Images window's and snapshots share, groups
+        /// nothing.
         /// </summary>
         private void OnControlDeleted(object source, EventArgs args)
         {
             //the picturebox was deleted and we need to consider that
             ucDraggableForApps uc = (ucDraggableForApps)source;
-            List<ucDraggableForApps> list = GetListOfUcDraggablesInThisCanvas(canvas1);
+            List<ucDraggableForApps> list = GetListOfUcDraggablesInThisCanvas(canvasTop);
             string guid = uc.ObjectToStoreThirdValue.ToString();
-            List<ucDraggableForApps> toDelete = new List<ucDraggableForApps>();
+            List<ucDraggableForApps> toDelete = new List<ucDraggableForApps>() { uc };
             foreach (ucDraggableForApps ucTmp in list)
             {
-                if (ucTmp.ObjectToStoreThirdValue.Equals(guid))
+                if (guid.Length > 0 && ucTmp.ObjectToStoreThirdValue.Equals(guid))
                 {
                     toDelete.Add(ucTmp);
                 }
@@ -1305,6 +1306,12 @@ namespace LakeEffect
         /// <param name="waitPeriod">time in milliseconds to wait before going further- the lower the faster</param>
         public void ShowActionLabel(ucDraggableForApps uc, string message, int moveTop, int waitPeriod)
         {
+            // A nested call returns here, outside the try, so its finally block cannot restore 1
+            // while the outer call's label is still fading.
+            if (enterShowActionLabel == 0)
+            {
+                return;
+            }
             try
             {
                 // enterShowActionLabel works as a re-entry guard. DoEvents pumps the dispatcher,
@@ -1750,8 +1757,8 @@ namespace LakeEffect
 
         /// <summary>
         /// Creates a new board image from a snapshot of canvasTop. The helpers are removed and the
-        /// backgrounds cleared so only images and shapes are rendered, and the helpers are put back
-        /// before the new image is added.
+        /// backgrounds cleared so only images and shapes are rendered, and the helpers and
+        /// backgrounds are put back before the new image is added.
         /// </summary>
         public void GetImageOfCanvasOnlyFinalImagesIntoUC()
         {
@@ -1762,12 +1769,15 @@ namespace LakeEffect
                 ArrayList unwantedItemList = RemoveControlsFromCanvasBeforeSaving();
 
                 //get the image out of the canvasTop
+                System.Windows.Media.Brush canvas1Background = this.canvas1.Background, canvasTopBackground = this.canvasTop.Background;
                 this.canvas1.Background = null;
                 this.canvasTop.Background = null;
 
                 BitmapSource b1 = bitmapOps.GetBitmapSourceBitmapFromVisual(this.canvasTop);
                 //put back the stuff removed above
                 AddControlsFromCanvasAfterSaving(unwantedItemList);
+                this.canvas1.Background = canvas1Background;
+                this.canvasTop.Background = canvasTopBackground;
 
                 if (b1 != null)
                 {
