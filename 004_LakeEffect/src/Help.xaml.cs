@@ -13,9 +13,6 @@ using System.Windows.Input;
 using System.Windows.Ink;
 using AppObjectsAndFunctions;
 using System.IO.Compression;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Input;
 
 
 
