@@ -28,7 +28,7 @@ namespace LakeEffect
         public static string APPLICATION_SETTINGS_DAMPING = "DAMPING";
         public static string APPLICATION_SETTINGS_FPS = "FPS";
         public static string APPLICATION_SETTINGS_ANIMATION_SPEED = "ANIMATION_SPEED";
-        public static string APPLICATION_SETTINGS_WAVE_HEIGHT = "WAVE_SIZE";
+        public static string APPLICATION_SETTINGS_WAVE_SIZE = "WAVE_SIZE";
 
 
     }//end public class AppLocalDefs

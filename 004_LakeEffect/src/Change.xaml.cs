@@ -56,8 +56,8 @@ namespace LakeEffect {
                 if(lblRippleGranularityValue != null) {
                     lblRippleGranularityValue.Content = sliderRippleGranularity.Value;
                 }
-                if(lblNumberOfFramesPerSecondValue != null) {
-                    lblNumberOfFramesPerSecondValue.Content = sliderAnimationSpeed.Value;
+                if(lblAnimationSpeedValue != null) {
+                    lblAnimationSpeedValue.Content = sliderAnimationSpeed.Value;
                 }
                 if(lblFPSValue != null) {
                     lblFPSValue.Content = sliderFPS.Value;
@@ -145,7 +145,7 @@ namespace LakeEffect {
             }
         }
 
-        private void slider2HowFastIsTheWater_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
+        private void sliderDamping_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
             if(lblDampingValue != null) {
                 lblDampingValue.Content = sliderDamping.Value;
             }
@@ -157,9 +157,9 @@ namespace LakeEffect {
             }
         }
 
-        private void sliderRadiusOfInitialDropValue_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
-            if(lblNumberOfFramesPerSecondValue != null) {
-                lblNumberOfFramesPerSecondValue.Content = sliderAnimationSpeed.Value;
+        private void sliderAnimationSpeed_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
+            if(lblAnimationSpeedValue != null) {
+                lblAnimationSpeedValue.Content = sliderAnimationSpeed.Value;
             }
         }
 
