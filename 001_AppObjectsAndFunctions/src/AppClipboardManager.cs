@@ -15,7 +15,7 @@ namespace AppObjectsAndFunctions
         /// <summary>
         /// The clipboard's picture as a BitmapImage (the caller has checked that there is one).
         /// </summary>
-        public BitmapImage GetGetImageFromClipboard()
+        public BitmapImage GetImageFromClipboard()
         {
             BitmapSource clipboardImage = Clipboard.GetImage();
             return new AppBitmapOperations().GetBitmapImageFromBitmapSource(clipboardImage);

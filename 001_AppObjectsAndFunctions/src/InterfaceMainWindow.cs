@@ -14,6 +14,6 @@ namespace AppObjectsAndFunctions
         /// <summary>
         /// Called while the mouse moves over an image control; hovering selects it.
         /// </summary>
-        void MouseMovedInPictureBox(object mouseMovedInThiisUcDraggableForApps);
+        void MouseMovedInPictureBox(object mouseMovedInThisUcDraggableForApps);
     }
 }

@@ -48,7 +48,7 @@ namespace LakeEffect
 
             AppFileOperations appFileOperations = new AppFileOperations();
 
-            bool b = appFileOperations.CreateTextFile(filePath, fileString);
+            appFileOperations.CreateTextFile(filePath, fileString);
         }//end public void SaveApplicationSettings()
 
     }//end public class AppSettingsOperations

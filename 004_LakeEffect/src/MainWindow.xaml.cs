@@ -99,7 +99,7 @@ namespace LakeEffect
 
 
         #endregion Fields
-        #region Construtors
+        #region Constructors
 
         public MainWindow()
         {
@@ -362,11 +362,11 @@ namespace LakeEffect
 
                         // double.Parse uses the current culture's number format; a failure
                         // restores 100.
-                        if (settingsHashtable.Contains(AppLocalDefs.APPLICATION_SETTINGS_WAVE_HEIGHT))
+                        if (settingsHashtable.Contains(AppLocalDefs.APPLICATION_SETTINGS_WAVE_SIZE))
                         {
                             try
                             {
-                                tmpString = settingsHashtable[AppLocalDefs.APPLICATION_SETTINGS_WAVE_HEIGHT].ToString();
+                                tmpString = settingsHashtable[AppLocalDefs.APPLICATION_SETTINGS_WAVE_SIZE].ToString();
                                 this.waveSize = double.Parse(tmpString);
                             }
                             catch
@@ -472,7 +472,7 @@ namespace LakeEffect
                 error.HandleError(true, false);
             }
         }
-        #endregion Construtors
+        #endregion Constructors
         #region Methods
 
 
@@ -502,7 +502,7 @@ namespace LakeEffect
                 AppObjectsAndFunctions.EnterLicense enterLicense = new AppObjectsAndFunctions.EnterLicense(this);
                 enterLicense.ParentWindow = this;
                 enterLicense.Owner = this;
-                bool? r = enterLicense.ShowDialog();
+                enterLicense.ShowDialog();
             }
         }
         
@@ -987,7 +987,7 @@ namespace LakeEffect
             inThisUcDraggable.SetCustomWhiteLineInMiddle(this.showWhiteLineInMiddle);
             inThisUcDraggable.SetCustomFlipXYNoneForLakeEffect(this.flipXYNone);
             inThisUcDraggable.SetCustomFixForWhiteLineForLakeEffect(this.fixForWhiteLineAtHighSize);
-            inThisUcDraggable.SetCustomRippleGranularityForLakeEffect((short)this.rippleGranularity);
+            inThisUcDraggable.SetCustomRippleGranularityForLakeEffect(this.rippleGranularity);
             inThisUcDraggable.CustomDampingForLakeEffect = this.damping;
             inThisUcDraggable.CustomFPSForLakeEffect = this.fps;
             inThisUcDraggable.AnimationSpeedForLakeEffect = this.animationSpeed;
@@ -1287,11 +1287,11 @@ namespace LakeEffect
         /// Hovering over an image makes it the selection, so keys act on whatever the mouse is
         /// over; a failed cast is swallowed and leaves the selection unchanged.
         /// </summary>
-        public void MouseMovedInPictureBox(object mouseMovedInThiisUcDraggableForApps)
+        public void MouseMovedInPictureBox(object mouseMovedInThisUcDraggableForApps)
         {
             try
             {
-                this.lastUcClicked = (ucDraggableForApps)mouseMovedInThiisUcDraggableForApps;
+                this.lastUcClicked = (ucDraggableForApps)mouseMovedInThisUcDraggableForApps;
             }
             catch
             { }
@@ -1543,7 +1543,7 @@ namespace LakeEffect
                         // The pasted bitmap is fetched through AppClipboardManager; the
                         // BitmapSource read above serves only as the null check.
                         AppClipboardManager clip = new AppClipboardManager();
-                        BitmapImage tmpBitmapImage = clip.GetGetImageFromClipboard();
+                        BitmapImage tmpBitmapImage = clip.GetImageFromClipboard();
                         guid = System.Guid.NewGuid().ToString();
                         // Placed first at the centre of the visible area, then sized to the image
                         // and moved back by half its size so it sits centred. Example: horizontal
@@ -1765,7 +1765,7 @@ namespace LakeEffect
 
             try
             {
-                //remove the vrious indicators
+                //remove the various indicators
                 ArrayList unwantedItemList = RemoveControlsFromCanvasBeforeSaving();
 
                 //get the image out of the canvasTop
@@ -1773,13 +1773,13 @@ namespace LakeEffect
                 this.canvas1.Background = null;
                 this.canvasTop.Background = null;
 
-                BitmapSource b1 = bitmapOps.GetBitmapSourceBitmapFromVisual(this.canvasTop);
+                BitmapSource canvasSnapshot = bitmapOps.GetBitmapSourceBitmapFromVisual(this.canvasTop);
                 //put back the stuff removed above
                 AddControlsFromCanvasAfterSaving(unwantedItemList);
                 this.canvas1.Background = canvas1Background;
                 this.canvasTop.Background = canvasTopBackground;
 
-                if (b1 != null)
+                if (canvasSnapshot != null)
                 {
                     guid = System.Guid.NewGuid().ToString();
                     // The new image starts at half the window size with a toggled border and takes
@@ -1788,7 +1788,7 @@ namespace LakeEffect
                     newPointUc.ShowHideBorderForImage(!newPointUc.IsImageBorderVisible);
                     newPointUc.ControlWasClickedEvent += new EventHandler<EventArgs>(OnControlWasClicked);
 
-                    BitmapImage tmpBitmapImage = bitmapOps.GetBitmapImageFromBitmapSource(b1);
+                    BitmapImage tmpBitmapImage = bitmapOps.GetBitmapImageFromBitmapSource(canvasSnapshot);
                     newPointUc.Image1.Source = tmpBitmapImage;
                     newPointUc.Width = tmpBitmapImage.Width;
                     newPointUc.Height = tmpBitmapImage.Height;
