@@ -425,11 +425,11 @@ public class FilterAlphaTests
     [InlineData(1, true, false)]
     [InlineData(2, false, true)]
     [InlineData(3, true, true)]
-    public void ArgbArrayFlipsKeepAlpha(int flip, bool leftRight, bool topBottom)
+    public void MirroredBitmapFlipsKeepAlpha(int flip, bool leftRight, bool topBottom)
     {
         Bitmap source = Pic.Make(3, 2, PixelFormat.Format32bppArgb, (x, y) => Color.FromArgb(100 + 50 * y, 10 + 40 * x, 20, 30));
 
-        Bitmap result = AppScratchpadFilters.GetBitmapInARGBArray(source, flip);
+        Bitmap result = AppScratchpadFilters.GetMirroredBitmap(source, flip);
 
         for (int y = 0; y < 2; y++)
         {

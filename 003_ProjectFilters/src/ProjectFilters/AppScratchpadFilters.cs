@@ -132,11 +132,8 @@ namespace ProjectFilters
 
         public Bitmap CallCrop(Bitmap image, System.Drawing.Rectangle rect)
         {
-            System.Drawing.Bitmap returnImage;
-            AForge.Imaging.Filters.Crop croper = new AForge.Imaging.Filters.Crop(rect);
-            returnImage = croper.Apply(image);
-
-            return returnImage;
+            AForge.Imaging.Filters.Crop cropFilter = new AForge.Imaging.Filters.Crop(rect);
+            return cropFilter.Apply(image);
         }
 
         public Bitmap CallPadRight(Bitmap image, int numberOfPixels, Color colorToPadd)
@@ -290,22 +287,19 @@ namespace ProjectFilters
         public Bitmap CallMirrorHorizontalFilter(Bitmap image)
         {
             AForge.Imaging.Filters.Mirror mirrorFilter = new AForge.Imaging.Filters.Mirror(false, true);
-            Bitmap bmp = mirrorFilter.Apply(image);
-            return bmp;
+            return mirrorFilter.Apply(image);
         }
 
         public Bitmap CallMirrorVerticalFilter(Bitmap image)
         {
             AForge.Imaging.Filters.Mirror mirrorFilter = new AForge.Imaging.Filters.Mirror(true, false);
-            Bitmap bmp = mirrorFilter.Apply(image);
-            return bmp;
+            return mirrorFilter.Apply(image);
         }
 
         public Bitmap CallMirrorHorizontalVerticalFilter(Bitmap image)
         {
             AForge.Imaging.Filters.Mirror mirrorFilter = new AForge.Imaging.Filters.Mirror(true, true);
-            Bitmap bmp = mirrorFilter.Apply(image);
-            return bmp;
+            return mirrorFilter.Apply(image);
         }
 
         public Bitmap CallSharpenFilter(Bitmap image)
@@ -475,7 +469,6 @@ namespace ProjectFilters
 
             // process the filter
 
-            scan0 = (byte*)bmpData.Scan0.ToPointer();
 
             for (int i = 0; i < bmpData.Height; i++)
             {
@@ -490,10 +483,10 @@ namespace ProjectFilters
                                 || (scan0[1] < greenRange.Min || scan0[1] > greenRange.Max) //green
                                 || (scan0[2] < redRange.Min || scan0[2] > redRange.Max)) //red
                             {
-                                scan0[0] = (byte)fillColor.B;
-                                scan0[1] = (byte)fillColor.G;
-                                scan0[2] = (byte)fillColor.R;
-                                scan0[3] = (byte)fillColor.A;
+                                scan0[0] = fillColor.B;
+                                scan0[1] = fillColor.G;
+                                scan0[2] = fillColor.R;
+                                scan0[3] = fillColor.A;
                             }
                         }
                         else //taken separately
@@ -502,7 +495,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[0] < blueRange.Min || scan0[0] > blueRange.Max)
                                 {
-                                    scan0[0] = (byte)fillColor.B;
+                                    scan0[0] = fillColor.B;
                                 }
                             }
                             
@@ -510,7 +503,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[1] < greenRange.Min || scan0[1] > greenRange.Max)
                                 {
-                                    scan0[1] = (byte)fillColor.G;
+                                    scan0[1] = fillColor.G;
                                 }
                             }
 
@@ -518,7 +511,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[2] < redRange.Min || scan0[2] > redRange.Max)
                                 {
-                                    scan0[2] = (byte)fillColor.R;
+                                    scan0[2] = fillColor.R;
                                 }
                             }
 
@@ -526,7 +519,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[3] < alphaRange.Min || scan0[3] > alphaRange.Max)
                                 {
-                                    scan0[3] = (byte)fillColor.A;
+                                    scan0[3] = fillColor.A;
                                 }
                             }
                         }
@@ -539,10 +532,10 @@ namespace ProjectFilters
                                 && (scan0[1] >= greenRange.Min && scan0[1] <= greenRange.Max) //green
                                 && (scan0[2] >= redRange.Min && scan0[2] <= redRange.Max)) //red
                             {
-                                scan0[0] = (byte)fillColor.B;
-                                scan0[1] = (byte)fillColor.G;
-                                scan0[2] = (byte)fillColor.R;
-                                scan0[3] = (byte)fillColor.A;
+                                scan0[0] = fillColor.B;
+                                scan0[1] = fillColor.G;
+                                scan0[2] = fillColor.R;
+                                scan0[3] = fillColor.A;
                             }
                         }
                         else //separatelly
@@ -551,7 +544,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[0] >= blueRange.Min && scan0[0] <= blueRange.Max)
                                 {
-                                    scan0[0] = (byte)fillColor.B;
+                                    scan0[0] = fillColor.B;
                                 }
                             }
                             
@@ -559,7 +552,7 @@ namespace ProjectFilters
                             {
                                  if (scan0[1] >= greenRange.Min && scan0[1] <= greenRange.Max)
                                 {
-                                    scan0[1] = (byte)fillColor.G;
+                                    scan0[1] = fillColor.G;
                                 }
                             }
                             
@@ -567,7 +560,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[2] >= redRange.Min && scan0[2] <= redRange.Max)
                                 {
-                                    scan0[2] = (byte)fillColor.R;
+                                    scan0[2] = fillColor.R;
                                 }
                             }
                             
@@ -575,7 +568,7 @@ namespace ProjectFilters
                             {
                                 if (scan0[3] >= alphaRange.Min && scan0[3] <= alphaRange.Max)
                                 {
-                                    scan0[3] = (byte)fillColor.A;
+                                    scan0[3] = fillColor.A;
                                 }
                             }
                         }
@@ -603,7 +596,6 @@ namespace ProjectFilters
             int pixelSize = BytesPerPixel(bmp.PixelFormat);
             int offset = bmpData.Stride - bmpData.Width * pixelSize;
 
-            g = 0;
             Color[,] colors = new Color[bmpData.Height + 1, bmpData.Width + 1];
 
             byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
@@ -612,11 +604,11 @@ namespace ProjectFilters
             {
                 for (int j = 0; j < bmpData.Width; j++)
                 {
-                    g = scan0[0];
-                    b = scan0[1];
+                    b = scan0[0];
+                    g = scan0[1];
                     r = scan0[2];
 
-                    colors[i, j] = Color.FromArgb(r, b, g);
+                    colors[i, j] = Color.FromArgb(r, g, b);
 
                     scan0 += pixelSize;
                 }
@@ -771,7 +763,6 @@ namespace ProjectFilters
             int offset = bmpData.Stride - bmpData.Width * pixelSize;
             byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
 
-            scan0 = (byte*)bmpData.Scan0.ToPointer();
             for (int i = 0; i < bmpData.Height; i++)
             {
                 for (int j = 0; j < bmpData.Width; j++)
@@ -973,7 +964,6 @@ namespace ProjectFilters
             int offset = bmpData.Stride - bmpData.Width * pixelSize;
             byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
 
-            scan0 = (byte*)bmpData.Scan0.ToPointer();
             for (int i = 0; i < bmpData.Height; i++)
             {
                 for (int j = 0; j < bmpData.Width; j++)
@@ -1037,7 +1027,6 @@ namespace ProjectFilters
             int offset = bmpData.Stride - bmpData.Width * pixelSize;
             byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
 
-            scan0 = (byte*)bmpData.Scan0.ToPointer();
             for (int i = 0; i < bmpData.Height; i++)
             {
                 for (int j = 0; j < bmpData.Width; j++)
@@ -1126,8 +1115,6 @@ namespace ProjectFilters
         
         public unsafe Bitmap CallThresholdFilterWithColor(Bitmap bmp, byte thresholdR, byte thresholdG, byte thresholdB, Color fillColorMin, Color fillColorMax)
         {
-            byte setThresholdR = thresholdR, setThresholdG = thresholdG, setThresholdB = thresholdB;
-
             BitmapData bmpData = bmp.LockBits(
                 new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height),
                 System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat);
@@ -1141,7 +1128,7 @@ namespace ProjectFilters
                 for (int j = 0; j < bmpData.Width; j++)
                 {
 
-                    if(scan0[0] < setThresholdB)
+                    if(scan0[0] < thresholdB)
                     {
                         scan0[0] = fillColorMin.B;
                     }
@@ -1150,7 +1137,7 @@ namespace ProjectFilters
                         scan0[0] = fillColorMax.B;
                     }
 
-                    if (scan0[1] < setThresholdG)
+                    if (scan0[1] < thresholdG)
                     {
                         scan0[1] = fillColorMin.G;
                     }
@@ -1159,7 +1146,7 @@ namespace ProjectFilters
                         scan0[1] = fillColorMax.G;
                     }
 
-                    if (scan0[2] < setThresholdR)
+                    if (scan0[2] < thresholdR)
                     {
                         scan0[2] = fillColorMin.R;
                     }
@@ -1199,9 +1186,7 @@ namespace ProjectFilters
                 {
                     for (int j = 0; j < bmpData.Width; j++)
                     {
-                        int a = scan0[3];
-
-                        presence[j, i] = a;
+                        presence[j, i] = scan0[3];
                         scan0 += pixelSize;
                     }
                     scan0 += offset;
@@ -1243,13 +1228,13 @@ namespace ProjectFilters
                     {
                         if (xPos == j && yPos == i)
                         {
-                            alpha = scan0[0];
-                            blue = scan0[1];
-                            green = scan0[2];
-                            red = scan0[3];
+                            blue = scan0[0];
+                            green = scan0[1];
+                            red = scan0[2];
+                            alpha = scan0[3];
 
                             objToReturn = new AppFilterContainerObject();
-                            objToReturn.Property1 = Color.FromArgb(red, green, blue, alpha);
+                            objToReturn.Property1 = Color.FromArgb(alpha, red, green, blue);
                             break;
                         }
 
@@ -1286,12 +1271,12 @@ namespace ProjectFilters
                 {
                     for (int j = 0; j < bmpData.Width; j++)
                     {
-                        alpha = scan0[0];
-                        blue = scan0[1];
-                        green = scan0[2];
-                        red = scan0[3];
+                        blue = scan0[0];
+                        green = scan0[1];
+                        red = scan0[2];
+                        alpha = scan0[3];
 
-                        if (color.R != green || color.G != blue || color.B != alpha || color.A != red)
+                        if (color.R != red || color.G != green || color.B != blue || color.A != alpha)
                         {
                             if (top < -1)
                             {
@@ -1346,9 +1331,7 @@ namespace ProjectFilters
                 {
                     for (int j = 0; j < bmpData.Width; j++)
                     {
-                        int a = scan0[2];
-
-                        presence[j, i] = a;
+                        presence[j, i] = scan0[2];
                         scan0 += pixelSize;
                     }
                     scan0 += offset;
@@ -1558,14 +1541,12 @@ namespace ProjectFilters
         {
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             originalBitmap.Save(ms, imageFormat);
-            Bitmap bitmap = new Bitmap(ms);
-
-            return bitmap;
+            return new Bitmap(ms);
         }
 
         public unsafe static Bitmap CopyBitmapFromSourceAndReplaceAlphaWithColor(Bitmap bmpSource, Color newcolor)
         {
-            int[,] newPresence = new int[bmpSource.Width, bmpSource.Height];
+            int[,] alphaPresence = new int[bmpSource.Width, bmpSource.Height];
             Bitmap dupBitmap = new Bitmap(bmpSource, bmpSource.Width, bmpSource.Height);
 
             BitmapData bmpData = bmpSource.LockBits(
@@ -1582,7 +1563,7 @@ namespace ProjectFilters
             {
                 for (j = 0; j < bmpData.Width; j++)
                 {
-                    newPresence[j, i] = (int)scan0[3];
+                    alphaPresence[j, i] = scan0[3];
                     scan0 += pixelSize;
                 }
                 scan0 += offset;
@@ -1594,25 +1575,25 @@ namespace ProjectFilters
                 new System.Drawing.Rectangle(0, 0, dupBitmap.Width, dupBitmap.Height),
                 System.Drawing.Imaging.ImageLockMode.ReadWrite, dupBitmap.PixelFormat);
 
-            byte* scan00 = (byte*)bmpData.Scan0.ToPointer();
-            int pixelSize2 = BytesPerPixel(dupBitmap.PixelFormat);
-            int offset2 = bmpData.Stride - bmpData.Width * pixelSize2;
+            byte* dupScan0 = (byte*)bmpData.Scan0.ToPointer();
+            int dupPixelSize = BytesPerPixel(dupBitmap.PixelFormat);
+            int dupOffset = bmpData.Stride - bmpData.Width * dupPixelSize;
 
             for (i = 0; i < bmpData.Height; i++)
             {
                 for (j = 0; j < bmpData.Width; j++)
                 {
-                    if (newPresence[j, i] == 0)
+                    if (alphaPresence[j, i] == 0)
                     {
-                        scan00[0] = newcolor.B;
-                        scan00[1] = newcolor.G;
-                        scan00[2] = newcolor.R;
-                        scan00[3] = newcolor.A;
+                        dupScan0[0] = newcolor.B;
+                        dupScan0[1] = newcolor.G;
+                        dupScan0[2] = newcolor.R;
+                        dupScan0[3] = newcolor.A;
                     }
 
-                    scan00 += pixelSize2;
+                    dupScan0 += dupPixelSize;
                 }
-                scan00 += offset2;
+                dupScan0 += dupOffset;
             }
 
             dupBitmap.UnlockBits(bmpData);
@@ -1632,8 +1613,7 @@ namespace ProjectFilters
             graphics.FillRectangle(brush, imageSideToFadeAway);
             graphics.Dispose();
 
-            System.Windows.Media.Imaging.BitmapImage bitmapFadedAway = this.GetBitmapImageFromBitmap(bitmap);
-            return bitmapFadedAway;
+            return this.GetBitmapImageFromBitmap(bitmap);
         }
 
         public unsafe System.Windows.Media.Imaging.BitmapImage ReplaceColorsInImageWithNearestGivenColors(Bitmap bmp, ArrayList newColors)
@@ -1655,12 +1635,12 @@ namespace ProjectFilters
             {
                 for (j = 0; j < bmpData.Width; j++)
                 {
-                    red = scan0[0];
+                    blue = scan0[0];
                     green = scan0[1];
-                    blue = scan0[2];
+                    red = scan0[2];
                     alpha = scan0[3];
 
-                    nearestColor = WPFProjectFilters.NearestColor.NearestColorManagement.GetNearestColorFromArrayOfGivenColors(Color.FromArgb(alpha, blue, green, red),
+                    nearestColor = WPFProjectFilters.NearestColor.NearestColorManagement.GetNearestColorFromArrayOfGivenColors(Color.FromArgb(alpha, red, green, blue),
                         newColors);
 
                     scan0[0] = nearestColor.B;
@@ -1674,11 +1654,10 @@ namespace ProjectFilters
 
             bmp.UnlockBits(bmpData);
 
-            System.Windows.Media.Imaging.BitmapImage bitmapFadedAway = this.GetBitmapImageFromBitmap(bmp);
-            return bitmapFadedAway;
+            return this.GetBitmapImageFromBitmap(bmp);
         }
 
-        public unsafe static Bitmap GetBitmapInARGBArray(Bitmap bmp, int rotateHorizontally1OrVertically2OrBoth3)
+        public unsafe static Bitmap GetMirroredBitmap(Bitmap bmp, int mirrorHorizontally1OrVertically2OrBoth3)
         {
             int[,] presenceA = new int[bmp.Width, bmp.Height];
             int[,] presenceR = new int[bmp.Width, bmp.Height];
@@ -1739,21 +1718,21 @@ namespace ProjectFilters
             {
                 for (int j = 0; j < bmpDataToReturn.Width; j++)
                 {
-                    if (rotateHorizontally1OrVertically2OrBoth3 == 1)
+                    if (mirrorHorizontally1OrVertically2OrBoth3 == 1)
                     {
                         scan0ToReturn[0] = (byte)presenceB[bmpDataToReturn.Width - 1 - j, i];
                         scan0ToReturn[1] = (byte)presenceG[bmpDataToReturn.Width - 1 - j, i];
                         scan0ToReturn[2] = (byte)presenceR[bmpDataToReturn.Width - 1 - j, i];
                         scan0ToReturn[3] = (byte)presenceA[bmpDataToReturn.Width - 1 - j, i];
                     }
-                    else if (rotateHorizontally1OrVertically2OrBoth3 == 2)
+                    else if (mirrorHorizontally1OrVertically2OrBoth3 == 2)
                     {
                         scan0ToReturn[0] = (byte)presenceB[j, bmpDataToReturn.Height - 1 - i];
                         scan0ToReturn[1] = (byte)presenceG[j, bmpDataToReturn.Height - 1 - i];
                         scan0ToReturn[2] = (byte)presenceR[j, bmpDataToReturn.Height - 1 - i];
                         scan0ToReturn[3] = (byte)presenceA[j, bmpDataToReturn.Height - 1 - i];
                     }
-                    else if (rotateHorizontally1OrVertically2OrBoth3 == 3)
+                    else if (mirrorHorizontally1OrVertically2OrBoth3 == 3)
                     {
                         scan0ToReturn[0] = (byte)presenceB[bmpDataToReturn.Width - 1 - j, bmpDataToReturn.Height - 1 - i];
                         scan0ToReturn[1] = (byte)presenceG[bmpDataToReturn.Width - 1 - j, bmpDataToReturn.Height - 1 - i];
@@ -2080,7 +2059,7 @@ namespace ProjectFilters
             {
                 for (int j = 0; j < textureCopy.Width; j++)
                 {
-                    pixel[3] = (byte)((float)pixel[0] * textureTransparency);
+                    pixel[3] = (byte)(pixel[0] * textureTransparency);
                     pixel += 4;
                 }
 
@@ -2278,39 +2257,39 @@ namespace ProjectFilters
             }
             else if (filterDefinition is AppFilterDefinitions.INDIVIDUAL_FILTERS)
             {
-                if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SEPIA))
+                if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SEPIA))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
-                    Bitmap bmp1 = (Bitmap)bmp.Clone();
+                    Bitmap bmpClone = (Bitmap)bmp.Clone();
                     bmp.Dispose();
-                    bmp = ConvertBitmapFromXBPPToYBPP(bmp1, PixelFormat.Format32bppArgb);
-                    bmp1.Dispose();
+                    bmp = ConvertBitmapFromXBPPToYBPP(bmpClone, PixelFormat.Format32bppArgb);
+                    bmpClone.Dispose();
                     bmpToReturn = this.CallSepiaFilter(bmp);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.BLUR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.BLUR))
                 {
                     bmpToReturn = CallBlurFilter(bmp);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.INVERT))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.INVERT))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
-                    Bitmap bmp1 = ConvertBitmapFromXBPPToYBPP(bmp, PixelFormat.Format24bppRgb);
+                    Bitmap bmpClone = ConvertBitmapFromXBPPToYBPP(bmp, PixelFormat.Format24bppRgb);
                     bmp.Dispose();
-                    bmpToReturn = this.CallInvertFilter(bmp1);
-                    bmp1.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    bmpToReturn = this.CallInvertFilter(bmpClone);
+                    bmpClone.Dispose();
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.OIL_PAINTING))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.OIL_PAINTING))
                 {
                     int brushSize = 1;
                     AppFilterContainerObject container;
@@ -2322,66 +2301,66 @@ namespace ProjectFilters
                     }
 
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
-                    Bitmap bmp1 = ConvertBitmapFromXBPPToYBPP(bmp, PixelFormat.Format24bppRgb);
+                    Bitmap bmpClone = ConvertBitmapFromXBPPToYBPP(bmp, PixelFormat.Format24bppRgb);
                     bmp.Dispose();
-                    bmpToReturn = this.CallOilPainting(bmp1, brushSize);
-                    bmp1.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    bmpToReturn = this.CallOilPainting(bmpClone, brushSize);
+                    bmpClone.Dispose();
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_HORIZONTAL))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_HORIZONTAL))
                 {
-                    bmpToReturn = GetBitmapInARGBArray(bmp, 1);
+                    bmpToReturn = GetMirroredBitmap(bmp, 1);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_VERTICAL))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_VERTICAL))
                 {
-                    bmpToReturn = GetBitmapInARGBArray(bmp, 2);
+                    bmpToReturn = GetMirroredBitmap(bmp, 2);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_HORIZONTAL_AND_VERTICAL))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.MIRROR_HORIZONTAL_AND_VERTICAL))
                 {
-                    bmpToReturn = GetBitmapInARGBArray(bmp, 3);
+                    bmpToReturn = GetMirroredBitmap(bmp, 3);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SHARPEN))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SHARPEN))
                 {
                     bmpToReturn = this.CallSharpenFilter(bmp);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_BT709))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_BT709))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallGrayscaleFilter(bmp);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_RMY))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_RMY))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallGrayscaleRMYFilter(bmp);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_Y))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_Y))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallGrayscaleYFilter(bmp);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE))
                 {
                     if (param != null)
                     {
@@ -2394,18 +2373,18 @@ namespace ProjectFilters
                         int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                         bmpToReturn = this.CallGrayscaleFilter(bmp, cr, cg, cb);
                         bmp.Dispose();
-                        Bitmap bmp2 = new Bitmap(bmpToReturn);
+                        Bitmap bmpCopy = new Bitmap(bmpToReturn);
                         bmpToReturn.Dispose();
-                        bmpToReturn = new Bitmap(bmp2);
-                        bmp2.Dispose();
+                        bmpToReturn = new Bitmap(bmpCopy);
+                        bmpCopy.Dispose();
                         bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CROP))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CROP))
                 {
                     bmpToReturn = this.CallCrop(bmp, (System.Drawing.Rectangle)param);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SKEW))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SKEW))
                 {
                     var container = (AppFilterContainerObject)param;
                     int rightSkew = (int)container.Property1;
@@ -2413,7 +2392,7 @@ namespace ProjectFilters
                     var backColor = (Color)container.Property3;
                     bmpToReturn = this.CallSkew(bmp, rightSkew, upSkew, backColor);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_2))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.GRAYSCALE_2))
                 {
                     bool brighter = false;
 
@@ -2425,7 +2404,7 @@ namespace ProjectFilters
 
                     bmpToReturn = this.CallBlackAndWhiteZR(bmp, brighter);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.ROUNDED_CORNERS))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.ROUNDED_CORNERS))
                 {
                     Color backgroundColor = System.Drawing.Color.FromArgb(0, 0, 0, 0);
                     float radius = 1.0f;
@@ -2439,7 +2418,7 @@ namespace ProjectFilters
 
                     bmpToReturn = this.CallRoundedCorners(bmp, radius, backgroundColor);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.FISH_EYE))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.FISH_EYE))
                 {
                     float radius = 1.0f;
                     AppFilterContainerObject container;
@@ -2453,13 +2432,13 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallFishEye(bmp, radius);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADRIGHT))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADRIGHT))
                 {
                     if (param != null)
                     {
@@ -2470,7 +2449,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadRight(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADLEFT))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADLEFT))
                 {
                     if (param != null)
                     {
@@ -2481,7 +2460,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadLeft(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADBOTTOM))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADBOTTOM))
                 {
                     if (param != null)
                     {
@@ -2492,7 +2471,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadBottom(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADTOP))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADTOP))
                 {
                     if (param != null)
                     {
@@ -2503,7 +2482,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadTop(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PAD_ALL_SIDES))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PAD_ALL_SIDES))
                 {
                     if (param != null)
                     {
@@ -2514,7 +2493,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadAllSides(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADRIGHT_FILL_ALL_WITH_COLOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADRIGHT_FILL_ALL_WITH_COLOR))
                 {
                     if (param != null)
                     {
@@ -2525,7 +2504,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadRighthAndFillWithColorBackgroundForOutputImage(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADBOTTOM_FILL_ALL_WITH_COLOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADBOTTOM_FILL_ALL_WITH_COLOR))
                 {
                     if (param != null)
                     {
@@ -2536,7 +2515,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadBottomAndFillWithColorBackgroundForOutputImage(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADTOP_FILL_ALL_WITH_COLOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.PADTOP_FILL_ALL_WITH_COLOR))
                 {
                     if (param != null)
                     {
@@ -2547,7 +2526,7 @@ namespace ProjectFilters
                         bmpToReturn = this.CallPadTopAndFillWithColorBackgroundForOutputImage(bmp, toPad, colorToPadd);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SOBEL_EDGE_DETECTOR_FILTER))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SOBEL_EDGE_DETECTOR_FILTER))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
                     bool scale = true;
@@ -2565,13 +2544,13 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallSobelEdgeDetectorFilter(bmp, cr, cg, cb, scale);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.EMBOSS_FILTER))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.EMBOSS_FILTER))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -2589,13 +2568,13 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallConvolutionFilter(bmp, cr, cg, cb, kernel);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.EDGES))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.EDGES))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -2613,13 +2592,13 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallConvolutionFilter(bmp, cr, cg, cb, kernel);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.THRESHOLD))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.THRESHOLD))
                 {
                     byte threshold = 128;
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
@@ -2637,13 +2616,13 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallThresholdFilter(bmp, cr, cg, cb, threshold);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.THRESHOLD_WITH_COLOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.THRESHOLD_WITH_COLOR))
                 {
                     Color fillColorMin = System.Drawing.Color.FromArgb(0, 0, 0, 0), fillColorMax = System.Drawing.Color.FromArgb(255, 255, 255, 255);
 
@@ -2665,7 +2644,7 @@ namespace ProjectFilters
 
                     bmpToReturn = this.CallThresholdFilterWithColor(bmp, thresholdR, thresholdG, thresholdB, fillColorMin, fillColorMax);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.DUPLICATE_ON_ROWS_AND_COLUMNS))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.DUPLICATE_ON_ROWS_AND_COLUMNS))
                 {
                     int columns = 2, rows = 2;
 
@@ -2679,7 +2658,7 @@ namespace ProjectFilters
 
                     bmpToReturn = this.DuplicateOnRowsAndColumns(bmp, columns, rows);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.COLOR_FILTERING))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.COLOR_FILTERING))
                 {
                     AForge.IntRange redRange = new AForge.IntRange(100, 200);
                     AForge.IntRange greenRange = new AForge.IntRange(100, 200);
@@ -2723,7 +2702,7 @@ namespace ProjectFilters
                         whenSeparatelyProcessRed, whenSeparatelyProcessGreen, whenSeparatelyProcessBlue, whenSeparatelyProcessAlpha);
 
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CHESSBOARD))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CHESSBOARD))
                 {
                     int rows = 8, columns = 8, rowHeight = 100, columnWidth = 100;
                     Color firstColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
@@ -2743,7 +2722,7 @@ namespace ProjectFilters
 
                     bmpToReturn = this.CallChessBoard(bmp, rows, columns, rowHeight, columnWidth, firstColor, secondColor);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.REPLACE_COLOR_WITH_ALPHA_PRESENCE))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.REPLACE_COLOR_WITH_ALPHA_PRESENCE))
                 {
                     Color backgroundColor = System.Drawing.Color.White;
 
@@ -2755,7 +2734,7 @@ namespace ProjectFilters
 
                     bmpToReturn = ReplaceColorWithAlpha(bmp, backgroundColor);
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SET_TRANSPARENT_REGION))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.SET_TRANSPARENT_REGION))
                 {
                     if (param != null)
                     {
@@ -2765,12 +2744,12 @@ namespace ProjectFilters
                         bmpToReturn = this.SetRegionToTransparentBasedOnGeometry(bmp, pathGeometry, selectedAreaOrInverted);
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.INVERT_TRANSPARENT_PIXELS))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.INVERT_TRANSPARENT_PIXELS))
                 {
                     bmpToReturn = this.InvertTransparentPixels(bmp);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.REMOVE_ALL_TRANSPARENT_SIDES))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.REMOVE_ALL_TRANSPARENT_SIDES))
                 {
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     System.Drawing.Rectangle rect = this.GetBitmapDimensionsBasedOnAlphaPresence(alphaPresence);
@@ -2781,7 +2760,7 @@ namespace ProjectFilters
                     }
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.TRIM_BORDER))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.TRIM_BORDER))
                 {
                     if (param != null)
                     {
@@ -2819,9 +2798,9 @@ namespace ProjectFilters
 
                             if (colorContainer != null)
                             {
-                                Color toComplain = (Color)colorContainer.Property1;
+                                Color cornerColor = (Color)colorContainer.Property1;
 
-                                rect = GetColoredEncompassingRectangle(bmp, toComplain);
+                                rect = GetColoredEncompassingRectangle(bmp, cornerColor);
 
                                 if (rect.X >= 0 && rect.Y >= 0 && rect.Width >= 0 && rect.Height >= 0)
                                 {
@@ -2870,7 +2849,7 @@ namespace ProjectFilters
                         }
                     }
                 }
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CROP_SPECIFIED_GEOMETRY))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CROP_SPECIFIED_GEOMETRY))
                 {
                     if (param != null)
                     {
@@ -2894,7 +2873,7 @@ namespace ProjectFilters
                     }
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.BRADLEY_LOCAL_THRESHOLDING))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.BRADLEY_LOCAL_THRESHOLDING))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
                     float pixelBrightnessDifferenceLimit = 0.15f;
@@ -2911,14 +2890,14 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallBradleyLocalThresholding(bmp, cr, cg, cb, pixelBrightnessDifferenceLimit);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CANNY_EDGE_DETECTOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.CANNY_EDGE_DETECTOR))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -2939,14 +2918,14 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallCannyEdgeDetector(bmp, cr, cg, cb, lowThreshold, highThreshold);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.DIFFERENCE_EDGE_DETECTOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.DIFFERENCE_EDGE_DETECTOR))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -2962,14 +2941,14 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallDifferenceEdgeDetector(bmp, cr, cg, cb);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.HOMOGENITY_EDGE_DETECTOR))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.HOMOGENITY_EDGE_DETECTOR))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -2985,14 +2964,14 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallHomogenityEdgeDetector(bmp, cr, cg, cb);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.ADAPTIVE_SMOOTHING))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.ADAPTIVE_SMOOTHING))
                 {
                     double cr = 0.2125, cg = 0.7154, cb = 0.0721;
 
@@ -3008,25 +2987,25 @@ namespace ProjectFilters
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.CallAdaptiveSmoothing(bmp, cr, cg, cb);
                     bmp.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
-                else if (((AppFilterDefinitions.INDIVIDUAL_FILTERS)filterDefinition).Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.TEXTURE))
+                else if (filterDefinition.Equals(AppFilterDefinitions.INDIVIDUAL_FILTERS.TEXTURE))
                 {
 
                     Bitmap texture = new Bitmap(typeof(AppScratchpadFilters), "rainTexture.png");
                     int[,] alphaPresence = GetAlphaPresenceAsArray(bmp);
                     bmpToReturn = this.DrawImageOnAnotherImage(bmp, texture);
                     texture.Dispose();
-                    Bitmap bmp2 = new Bitmap(bmpToReturn);
+                    Bitmap bmpCopy = new Bitmap(bmpToReturn);
                     bmp.Dispose();
                     bmpToReturn.Dispose();
-                    bmpToReturn = new Bitmap(bmp2);
-                    bmp2.Dispose();
+                    bmpToReturn = new Bitmap(bmpCopy);
+                    bmpCopy.Dispose();
                     bmpToReturn = PutAlphaPresenceBack(bmpToReturn, alphaPresence);
                 }
 
