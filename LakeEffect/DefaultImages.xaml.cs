@@ -131,7 +131,7 @@ namespace LakeEffect
 				}
 
 				ucDraggableForApps newControl = parentWindow.AddNewPointWithThisSpecification(string.Empty, string.Empty, null, null, "images/" + listBox1.SelectedItem.ToString());
-				AppCanvasOperations theCanvasOperationsAfterLoadingProject = new AppCanvasOperations();
+				AppCanvasOperations canvasOps = new AppCanvasOperations();
 				if (AppPrimaryCurrentContext.GetInstance().PrimaryA.Equals(String.Empty) || AppCurrentContext.GetInstance().ActiveLicenseKey.Equals(String.Empty))
 				{
 					if (AppPrimaryDefs.APPLICATION_NAME.Equals("Lake Effect"))
@@ -141,12 +141,12 @@ namespace LakeEffect
 					}
 					else
 					{
-						theCanvasOperationsAfterLoadingProject.SetUcDraggableToImageWidthAndHeight(newControl);
+						canvasOps.SetUcDraggableToImageWidthAndHeight(newControl);
 					}
 				}
 				else
 				{
-					theCanvasOperationsAfterLoadingProject.SetUcDraggableToImageWidthAndHeight(newControl);
+					canvasOps.SetUcDraggableToImageWidthAndHeight(newControl);
 				}
 
 				Canvas.SetLeft(newControl, 

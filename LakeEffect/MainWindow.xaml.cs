@@ -1701,7 +1701,7 @@ namespace LakeEffect
             this.canvasTop.Children.Remove(this.label3);
 
 
-            ArrayList saveLockedPointListTmp = new ArrayList();
+            ArrayList savedList = new ArrayList();
             AppGenericObject tmpGen;
             // Look through each item in the sourceCanvas
             foreach (object obj in this.canvasTop.Children)
@@ -1711,11 +1711,11 @@ namespace LakeEffect
                     tmpGen = new AppGenericObject();
                     tmpGen.GenericObject1 = obj;
                     tmpGen.GenericObject2 = ((UIElement)obj).Visibility;
-                    saveLockedPointListTmp.Add(tmpGen);
+                    savedList.Add(tmpGen);
                 }
 
             }
-            foreach (AppGenericObject tmpItem in saveLockedPointListTmp)
+            foreach (AppGenericObject tmpItem in savedList)
             {
                 if (tmpItem.GenericObject1 is UIElement)
                 {
@@ -1723,7 +1723,7 @@ namespace LakeEffect
                 }
                 this.canvas1.Children.Remove((UIElement)tmpItem.GenericObject1);
             }
-            return saveLockedPointListTmp;
+            return savedList;
         }
 
         /// <summary>
